@@ -1,7 +1,6 @@
 using HarmonyLib;
 using System;
 using System.IO;
-using System.IO.MemoryMappedFiles;
 using TaleWorlds.Library;
 using TaleWorlds.MountAndBlade;
 
